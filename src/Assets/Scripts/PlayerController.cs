@@ -7,6 +7,9 @@ public class PlayerController : MonoBehaviour
     public bool isEmptyHands = true;
     private bool isTimer = false;
     private float timer;
+    // Space kept for the physics step
+    private bool spacePressed;
+    private bool spaceDown;
 
     public GameObject cereja;
     public GameObject farinha;
@@ -49,6 +52,7 @@ public class PlayerController : MonoBehaviour
         anim.SetFloat("Look Y", lookDirection.y);
         anim.SetFloat("Speed", move.magnitude);
 
+        spacePressed |= Input.GetKeyDown(KeyCode.Space) && isEmptyHands;
         if (Input.GetKeyDown(KeyCode.Space) && isTimer == false){
             isTimer = true;
             timer = 1f;
@@ -62,15 +66,17 @@ public class PlayerController : MonoBehaviour
         }
 
         if( isTimer) {
-                while(timer >= 0){
-                    timer -= Time.deltaTime;
+                timer -= Time.deltaTime;
+                if(timer < 0){
+                    isTimer = false;
                 }
-                isTimer = false;
             }
 
     }
 
     private void FixedUpdate(){
+        spaceDown = spacePressed || Input.GetKeyDown(KeyCode.Space);
+        spacePressed = false;
         Vector2 position = rb2d.transform.position;
 
         position.x = position.x + speed * horizontal * Time.deltaTime;
@@ -81,7 +87,7 @@ public class PlayerController : MonoBehaviour
 
     void OnCollisionStay2D(Collision2D collision)
     {
-        if (collision.gameObject.name == "Caixa Ovo" && isEmptyHands == true && Input.GetKeyDown(KeyCode.Space))
+        if (collision.gameObject.name == "Caixa Ovo" && isEmptyHands == true && spaceDown)
         {
             isTimer = true;
             isEmptyHands = false;  
@@ -89,7 +95,7 @@ public class PlayerController : MonoBehaviour
             objetoSegurado = 1;
             Debug.Log("Ovo");
         }
-        if (collision.gameObject.name == "Caixa Leite" && isEmptyHands == true && Input.GetKeyDown(KeyCode.Space))
+        if (collision.gameObject.name == "Caixa Leite" && isEmptyHands == true && spaceDown)
         {
             isTimer = true;
             isEmptyHands = false;  
@@ -97,7 +103,7 @@ public class PlayerController : MonoBehaviour
             objetoSegurado = 2;
             Debug.Log("Leite");
         }
-        if (collision.gameObject.name == "Caixa Farinha" && isEmptyHands == true && Input.GetKeyDown(KeyCode.Space))
+        if (collision.gameObject.name == "Caixa Farinha" && isEmptyHands == true && spaceDown)
         {
             isTimer = true;
             isEmptyHands = false;  
@@ -105,7 +111,7 @@ public class PlayerController : MonoBehaviour
             objetoSegurado = 3;
             Debug.Log("Farinha");
         }
-        if (collision.gameObject.name == "Caixa Chocolate" && isEmptyHands == true && Input.GetKeyDown(KeyCode.Space))
+        if (collision.gameObject.name == "Caixa Chocolate" && isEmptyHands == true && spaceDown)
         {
             isTimer = true;
             isEmptyHands = false;  
@@ -113,7 +119,7 @@ public class PlayerController : MonoBehaviour
             objetoSegurado = 4;
             Debug.Log("Chocolate");
         }
-        if (collision.gameObject.name == "Caixa Cereja" && isEmptyHands == true && Input.GetKeyDown(KeyCode.Space))
+        if (collision.gameObject.name == "Caixa Cereja" && isEmptyHands == true && spaceDown)
         {
             isTimer = true;
             isEmptyHands = false;  
